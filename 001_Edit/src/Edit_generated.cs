@@ -714,7 +714,7 @@ namespace Edit
                 iDraw.Begin( EDrawPrimitive.ePolygon);
 
                 foreach ( var pt in vertices)
-                    iDraw.vertex( pt.x[0], pt.x[1], pt.x[2]);
+                    iDraw.Vertex( pt.x[0], pt.x[1], pt.x[2]);
 
                 iDraw.end();
             }

@@ -3,11 +3,6 @@ using System.Runtime.InteropServices;
 
 namespace SydaNex
 {
-	/// <summary>
-	/// TypeIdentifier enables type equivalence. The GUID and the name string must match the other
-	/// side exactly, or the types are treated as distinct.
-	/// </summary>
-	[TypeIdentifier("1745c8e0-4e27-4790-80ce-9de4eafd8d87","SydaNex.EObjectType")]
 	public enum EObjectType
 	{
 		/// <summary>
@@ -63,7 +58,6 @@ namespace SydaNex
 		eObjTypeArcLineStrip,
 		
 	}
-	[TypeIdentifier("1745c8e0-4e27-4790-80ce-9de4eafd8d87","SydaNex.EDrawPrimitive")]
 	public enum EDrawPrimitive
 	{
 		ePoints,
@@ -81,7 +75,7 @@ namespace SydaNex
 	/// <summary>
 	/// Pack = 8 keeps the doubles aligned as the native struct expects.
 	/// </summary>
-	[StructLayout(LayoutKind.Sequential, Pack = 8), TypeIdentifier("1745c8e0-4e27-4790-80ce-9de4eafd8d87","SydaNex.DIPoint")]
+	[StructLayout(LayoutKind.Sequential, Pack = 8)]
 	public struct DIPoint
 	{
 		/// <summary>
@@ -91,7 +85,7 @@ namespace SydaNex
 		[MarshalAs(UnmanagedType.ByValArray, SizeConst=3)]
 		public double[] x;
 	}
-	[StructLayout(LayoutKind.Sequential, Pack = 8), TypeIdentifier("1745c8e0-4e27-4790-80ce-9de4eafd8d87","SydaNex.DIVect")]
+	[StructLayout(LayoutKind.Sequential, Pack = 8)]
     public struct DIVect
 	{
 		/// <summary>
@@ -106,7 +100,7 @@ namespace SydaNex
 	/// Each IUnknown-based interface here maps its methods to vtable slots in declaration order.
 	/// Reordering, inserting or removing a method makes calls land on the wrong native function.
 	/// </summary>
-	[ComImport, Guid("FE0F1E9B-73DA-4AC5-9A6D-758BEE9A5B94"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown), TypeIdentifier]
+	[ComImport, Guid("FE0F1E9B-73DA-4AC5-9A6D-758BEE9A5B94"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
 	public interface IDraw
 	{
 		/// <summary>
@@ -117,13 +111,13 @@ namespace SydaNex
 		void end();
 		void Vertex(double x, double y, double z);
 	}
-	[ComImport, Guid("46F86BAC-A9BD-467B-A3B0-C5B94D106C84"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown), TypeIdentifier]
+	[ComImport, Guid("46F86BAC-A9BD-467B-A3B0-C5B94D106C84"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
 	public interface IView
 	{
 		void Update();
 	}
 
-	[ComImport, Guid("A66D0B80-9A5A-4FCE-835F-F3E0619DE947"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown), TypeIdentifier]
+	[ComImport, Guid("A66D0B80-9A5A-4FCE-835F-F3E0619DE947"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
 	public interface ISection
 	{
 		/// <summary>
@@ -144,7 +138,7 @@ namespace SydaNex
 		[return: MarshalAs(UnmanagedType.Interface)]
 		ISection GetParent();
 	}
-	[ComImport, Guid("87A89B4E-86EE-421D-AC6E-727D8984AC82"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown), TypeIdentifier]
+	[ComImport, Guid("87A89B4E-86EE-421D-AC6E-727D8984AC82"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
 	public interface IArray
 	{
 		/// <summary>
@@ -158,7 +152,7 @@ namespace SydaNex
 		int Find([MarshalAs(UnmanagedType.IUnknown)] object pIUnkn);
 	}
 	
-	[ComImport, Guid("183F9350-6DE4-4546-8117-0E0E81242D26"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown), TypeIdentifier]
+	[ComImport, Guid("183F9350-6DE4-4546-8117-0E0E81242D26"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
 	public interface IArray2
 	{
 		int GetCount();
@@ -176,7 +170,7 @@ namespace SydaNex
 		void RemoveAt(int Index);
 	}
 
-	[ComImport, Guid("85E08141-728D-4C19-B648-AFCD5EE1EFF1"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown), TypeIdentifier]
+	[ComImport, Guid("85E08141-728D-4C19-B648-AFCD5EE1EFF1"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
 	public interface I3DObject
 	{
 		void GetOrigin(out double x, out double y, out double z);
@@ -185,14 +179,14 @@ namespace SydaNex
 		void Rotate(double dAng, double XAxis, double YAxis, double ZAxis, double vxDirAxis, double vyDirAxis, double vzDirAxis);
 	}
 
-	[ComImport, Guid("6B0C8DF3-2B3E-47BC-B0C3-A882A7C033E7"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown), TypeIdentifier]
+	[ComImport, Guid("6B0C8DF3-2B3E-47BC-B0C3-A882A7C033E7"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
 	public interface IModel
 	{
         int GetSectionCount();
 		[return: MarshalAs(UnmanagedType.Interface)]
 		ISection GetSection(int Index);
 	}
-    [ComImport, Guid("DF1A18A9-BCB4-4789-AD84-9D4BB415FA04"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown), TypeIdentifier]
+    [ComImport, Guid("DF1A18A9-BCB4-4789-AD84-9D4BB415FA04"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface IModel2
     {
 		[return:MarshalAs(UnmanagedType.Interface)]
@@ -211,7 +205,7 @@ namespace SydaNex
         ISection AddCopy([MarshalAs(UnmanagedType.Interface)] ISection obj);
     }
 
-    [ComImport, Guid("6648CD85-98E6-41D2-B898-018098488C31"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown), TypeIdentifier]
+    [ComImport, Guid("6648CD85-98E6-41D2-B898-018098488C31"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
 	public interface ISection2
 	{
 		/// <summary>
@@ -223,35 +217,35 @@ namespace SydaNex
 		void Show(bool Show, bool includeChildren, bool childrenOnly);
 	}
 
-	[ComImport, Guid("C9F06650-B713-49DC-9FFF-354D04E2ACBC"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown), TypeIdentifier]
+	[ComImport, Guid("C9F06650-B713-49DC-9FFF-354D04E2ACBC"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
 	public interface IView2
 	{
 		void ShowHideAll(bool Show);
 		void GoTo([MarshalAs(UnmanagedType.Interface)] IItem iObject);
 	}
 
-	[ComImport, Guid("49D0DFF6-ECC5-4A6E-8A8C-D72FE1B853C4"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown), TypeIdentifier]
+	[ComImport, Guid("49D0DFF6-ECC5-4A6E-8A8C-D72FE1B853C4"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
 	public interface IListUnkn_KC64
 	{
 		void AddTail([MarshalAs(UnmanagedType.IUnknown)] object item);
 		void RemoveAll();
 	}
 
-	[ComImport, Guid("CB17987A-02DA-4DA5-A4DF-181EC765CBD4"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown), TypeIdentifier]
+	[ComImport, Guid("CB17987A-02DA-4DA5-A4DF-181EC765CBD4"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
 	public interface IPropertyArray
 	{
 		[return: MarshalAs(UnmanagedType.IUnknown)]
 		object GetProperty([MarshalAs(UnmanagedType.LPStr), In] string szPropertyName);
 	}
 
-	[ComImport, Guid("CB56DAAC-0DDE-4D62-8367-9722582281F5"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown), TypeIdentifier]
+	[ComImport, Guid("CB56DAAC-0DDE-4D62-8367-9722582281F5"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
 	public interface IDIObjGenerator
 	{
 		[return: MarshalAs(UnmanagedType.IUnknown)]
 		object Create(EObjectType eType);
 	}
 
-	[ComImport, Guid("B43E05CD-8C3F-4D11-B75A-217522CBE50B"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown), TypeIdentifier]
+	[ComImport, Guid("B43E05CD-8C3F-4D11-B75A-217522CBE50B"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
 	public interface IStdShape
 	{
 		[return: MarshalAs(UnmanagedType.Interface)]
@@ -280,14 +274,14 @@ namespace SydaNex
 		ISection Ellipse(double A, double B);
 	}
 	
-    [ComImport, Guid("43F27117-E934-49DF-A920-2F778FB1C83E"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown), TypeIdentifier]
+    [ComImport, Guid("43F27117-E934-49DF-A920-2F778FB1C83E"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
 	public interface ITypeBasic_KC
 	{
 		int GetTypeID();
 		[return: MarshalAs(UnmanagedType.BStr)]
 		string GetTypeName(int typeID);
 	};
-	[ComImport, Guid("2B870910-533F-415A-964C-8E6C0BD0FA44"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown), TypeIdentifier]
+	[ComImport, Guid("2B870910-533F-415A-964C-8E6C0BD0FA44"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
 	public interface IKO_BRepBuilderAPI_MakePolygon
 	{
 		/// <summary>
@@ -298,4 +292,88 @@ namespace SydaNex
 		IKO_TopoDS_Wire Close(bool addToModel);
 
 	};
+
+	[ComImport, Guid("0C3E5F1A-6B2D-4E8A-9C47-2F1D8B6A3E51"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+	public interface IItem
+	{
+		[return: MarshalAs(UnmanagedType.BStr)]
+		string GetName();
+		/// <summary>
+		/// Returns false, and keeps the old name, when the model refuses the new one.
+		/// </summary>
+		bool SetName([MarshalAs(UnmanagedType.BStr)] string szName);
+		[return: MarshalAs(UnmanagedType.BStr)]
+		string GetLayerName();
+		bool IsVisible();
+		void Show(bool Show);
+		/// <summary>
+		/// True for the model's current object.
+		/// </summary>
+		bool IsSelected();
+		/// <summary>
+		/// Null at the top level of the model.
+		/// </summary>
+		[return: MarshalAs(UnmanagedType.Interface)]
+		IItem GetParent();
+	}
+
+	[ComImport, Guid("5D8A2C7E-1F4B-4A93-B6E0-7C2E9D4F1A38"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+	public interface IFrame
+	{
+		void ResetOrientation();
+	}
+
+	/// <summary>
+	/// Moves and turns the frame along its own axes.
+	/// </summary>
+	[ComImport, Guid("8E1B4F6C-3A7D-4C25-A9E8-1B6F3D5C7E92"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+	public interface IFrame2
+	{
+		void Translate(double Vx, double Vy, double Vz);
+		void Rotate(double dAng, double vxDirAxis, double vyDirAxis, double vzDirAxis);
+	}
+
+	[ComImport, Guid("A4F7C2D9-5E1B-4F8A-8D36-9C2B7E4A1F65"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+	public interface IModelEx
+	{
+		void SetPersistModified(bool bModified);
+	}
+
+	[ComImport, Guid("F2B8D5A1-7C3E-4B96-A1D4-6E8F2C9B5A73"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+	public interface IMetrics64
+	{
+		/// <summary>
+		/// The lowest and the highest corner of the box around the model.
+		/// </summary>
+		void GetDimensions(out DIPoint pMin, out DIPoint pMax);
+	}
+
+	[ComImport, Guid("3B9E6A4D-2C8F-4D17-B5A2-8F4C1E7D9B26"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+	public interface IPropertyArray2
+	{
+		[return: MarshalAs(UnmanagedType.IUnknown)]
+		object GetProperty([MarshalAs(UnmanagedType.LPStr), In] string szPropertyName);
+	}
+
+	[ComImport, Guid("7D4A1E8B-9F2C-4A65-8B3D-5E9A2F6C4D17"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+	public interface IBoolSection
+	{
+		void Subtract([MarshalAs(UnmanagedType.Interface)] ISection iObject);
+	}
+
+	[ComImport, Guid("E6C3A9F2-4B7D-4E18-9A5C-3D8B6F1E2A94"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+	public interface IKCContext
+	{
+		bool GetBoolParam(int paramID);
+	}
+
+	[ComImport, Guid("9A5F2D7C-6E3B-4C81-B4F9-2A7E5C8D3B16"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+	public interface IKO_Model
+	{
+	}
+
+	[ComImport, Guid("1F7C4B9E-8D2A-4E56-A3C8-7B1D9E5F2C48"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+	public interface IKO_TopoDS_Wire
+	{
+	}
 }
