@@ -720,9 +720,6 @@ namespace Edit
             }
 
             SetOrigin( iSection);
-
-            // The name is always "Polygon"; m_name is only kept for GetCurrentObjectName.
-            iSection.SetName( "Polygon");
         }
 
         public string GetCurrentObjectName()
@@ -740,12 +737,14 @@ namespace Edit
 
         /// <summary>
         /// Every builder ends here, so SetSectionLocalFrameOrigin must run before the first shape.
-        /// m_sectionOrigin.x is read directly.
+        /// m_sectionOrigin.x is read directly. The section also takes the name given to
+        /// SetObjectName.
         /// </summary>
         public void SetOrigin( ISection iSection)
         {
             I3DObject iObj = (I3DObject) iSection;
             iObj.SetOrigin( m_sectionOrigin.x[0], m_sectionOrigin.x[1], m_sectionOrigin.x[2]);
+            iSection.SetName( m_name);
         }
 
         /// <summary>
@@ -1108,8 +1107,8 @@ namespace Edit
         }
 
         /// <summary>
-        /// Returns true when every selected item is on the first item's layer, including when
-        /// nothing is selected. Returns false at the first differing layer.
+        /// Returns true at the first selected item on another layer than the first item's, and
+        /// false when all share one layer, including when nothing is selected.
         /// </summary>
         public bool IsMultipleLayers()
         {
@@ -1133,10 +1132,10 @@ namespace Edit
                 }
 
                 if ( layer0 != layer)
-                    return false;
+                    return true;
             }
 
-            return true;
+            return false;
         }
 
         //------------------------------------------------------------------------------

@@ -1822,6 +1822,7 @@ namespace Edit
             UpdateSettingPanelsVisibility();
             // Any name the user typed is overwritten whenever the type changes.
             SetDefaultObjectName();
+            EnableInitialLocationControls();
         }
 
         private void SetDefaultObjectName()
@@ -1897,7 +1898,9 @@ namespace Edit
                     builder.Line(tbLineStartPoint.Point, tbLineEndPoint.Point);
                     break;
                 case StandardObjectType.eRay:
-                    builder.Ray(tbRayOrigin.Point, tbRayDirection.Point);
+                    // Ray takes a second point, the one the direction leads to from the start.
+                    SydaNex.DIPoint rayStart = tbRayOrigin.Point, rayDirection = tbRayDirection.Point;
+                    builder.Ray(rayStart, Point3d.NewPoint(rayStart.x[0] + rayDirection.x[0], rayStart.x[1] + rayDirection.x[1], rayStart.x[2] + rayDirection.x[2]));
                     break;
                 case StandardObjectType.eCircle:
                     builder.Circle(tbCircleRadius.DoubleValue);
