@@ -68,8 +68,7 @@ namespace Edit.Tests
                 w.Model.AddItem(new ReportingSection(w.Model), null);
                 w.Click("Turntable");
                 w.PressButton("btnPosition");
-                PositionAndOrientationForm po = Application.OpenForms.OfType<PositionAndOrientationForm>().Single();
-                ((Button)po.Controls.Find("btnApply", true).Single()).PerformClick();
+                ExplorerWindow.Find<Button>(w.Field<PositionAndOrientationForm>("m_poForm"), "btnApply").PerformClick();
 
                 Assert.DoesNotContain("Turn note", w.Names(w.Tree.Nodes));
                 Assert.Equal(new[] { "Turntable" }, w.Selected());

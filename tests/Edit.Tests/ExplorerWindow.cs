@@ -35,7 +35,7 @@ namespace Edit.Tests
 
         public T Control<T>(string name) where T : Control
         {
-            return (T)Form.Controls.Find(name, true).Single();
+            return Find<T>(Form, name);
         }
 
         public TreeView Tree { get { return Control<TreeView>("ModelTreeView"); } }
@@ -125,32 +125,59 @@ namespace Edit.Tests
         }
 
         /// <summary>
-        /// Runs the action on the first form of type T that opens while 'open' runs, as a user
-        /// would answer a modal dialog, and returns whether one opened.
+        /// Runs 'answer' on the first form of type T that opens while 'open' runs, as a user
+        /// answers a modal dialog, and returns whether one opened. A failure in 'answer' closes
+        /// the dialog and is thrown again once 'open' returns.
         /// </summary>
         public static bool AnswerDialog<T>(Action open, Action<T> answer) where T : System.Windows.Forms.Form
         {
+            Form[] before = Application.OpenForms.Cast<Form>().ToArray();
             bool answered = false;
+            Exception failure = null;
             Timer timer = new Timer { Interval = 50 };
             timer.Tick += delegate
             {
-                T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && !before.Contains(f));
                 if (dialog == null || answered)
                     return;
                 answered = true;
                 timer.Stop();
-                answer(dialog);
+                try
+                {
+                    answer(dialog);
+                }
+                catch (Exception e)
+                {
+                    failure = e;
+                    dialog.Close();
+                }
             };
             timer.Start();
             open();
             timer.Dispose();
+            if (failure != null)
+                throw new Exception("The dialog's answer failed", failure);
             return answered;
+        }
+
+        /// <summary>
+        /// The text of the message box that Mono's MessageBox.Show opens.
+        /// </summary>
+        public static string MessageText(Form messageBox)
+        {
+            return (string)messageBox.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(messageBox);
+        }
+
+        public static T Find<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true).Single();
         }
 
         public void Dispose()
         {
             if (!Form.IsDisposed)
                 Form.Close();
+            Field<PositionAndOrientationForm>("m_poForm").Dispose();
             Application.DoEvents();
         }
     }
