@@ -243,7 +243,7 @@ namespace Edit
             // lblTranslateX
             // 
             this.lblTranslateX.AutoSize = true;
-            this.lblTranslateX.Location = new System.Drawing.Point(6, 22);
+            this.lblTranslateX.Location = new System.Drawing.Point(5, 22);
             this.lblTranslateX.Name = "lblTranslateX";
             this.lblTranslateX.Size = new System.Drawing.Size(17, 13);
             this.lblTranslateX.TabIndex = 0;
@@ -251,15 +251,15 @@ namespace Edit
             // 
             // tbTranslateX
             // 
-            this.tbTranslateX.Location = new System.Drawing.Point(22, 19);
+            this.tbTranslateX.Location = new System.Drawing.Point(24, 19);
             this.tbTranslateX.Name = "tbTranslateX";
-            this.tbTranslateX.Size = new System.Drawing.Size(70, 20);
+            this.tbTranslateX.Size = new System.Drawing.Size(50, 20);
             this.tbTranslateX.TabIndex = 1;
             // 
             // lblTranslateY
             // 
             this.lblTranslateY.AutoSize = true;
-            this.lblTranslateY.Location = new System.Drawing.Point(83, 22);
+            this.lblTranslateY.Location = new System.Drawing.Point(81, 22);
             this.lblTranslateY.Name = "lblTranslateY";
             this.lblTranslateY.Size = new System.Drawing.Size(17, 13);
             this.lblTranslateY.TabIndex = 2;
@@ -267,15 +267,15 @@ namespace Edit
             // 
             // tbTranslateY
             // 
-            this.tbTranslateY.Location = new System.Drawing.Point(99, 19);
+            this.tbTranslateY.Location = new System.Drawing.Point(100, 19);
             this.tbTranslateY.Name = "tbTranslateY";
-            this.tbTranslateY.Size = new System.Drawing.Size(70, 20);
+            this.tbTranslateY.Size = new System.Drawing.Size(50, 20);
             this.tbTranslateY.TabIndex = 3;
             // 
             // lblTranslateZ
             // 
             this.lblTranslateZ.AutoSize = true;
-            this.lblTranslateZ.Location = new System.Drawing.Point(158, 22);
+            this.lblTranslateZ.Location = new System.Drawing.Point(157, 22);
             this.lblTranslateZ.Name = "lblTranslateZ";
             this.lblTranslateZ.Size = new System.Drawing.Size(17, 13);
             this.lblTranslateZ.TabIndex = 4;
@@ -283,9 +283,9 @@ namespace Edit
             // 
             // tbTranslateZ
             // 
-            this.tbTranslateZ.Location = new System.Drawing.Point(174, 19);
+            this.tbTranslateZ.Location = new System.Drawing.Point(176, 19);
             this.tbTranslateZ.Name = "tbTranslateZ";
-            this.tbTranslateZ.Size = new System.Drawing.Size(70, 20);
+            this.tbTranslateZ.Size = new System.Drawing.Size(50, 20);
             this.tbTranslateZ.TabIndex = 5;
             // 
             // gbRotate
@@ -422,7 +422,7 @@ namespace Edit
             // lblOriginX
             // 
             this.lblOriginX.AutoSize = true;
-            this.lblOriginX.Location = new System.Drawing.Point(6, 22);
+            this.lblOriginX.Location = new System.Drawing.Point(5, 22);
             this.lblOriginX.Name = "lblOriginX";
             this.lblOriginX.Size = new System.Drawing.Size(17, 13);
             this.lblOriginX.TabIndex = 0;
@@ -430,15 +430,15 @@ namespace Edit
             // 
             // tbOriginX
             // 
-            this.tbOriginX.Location = new System.Drawing.Point(22, 19);
+            this.tbOriginX.Location = new System.Drawing.Point(24, 19);
             this.tbOriginX.Name = "tbOriginX";
-            this.tbOriginX.Size = new System.Drawing.Size(70, 20);
+            this.tbOriginX.Size = new System.Drawing.Size(50, 20);
             this.tbOriginX.TabIndex = 1;
             // 
             // lblOriginY
             // 
             this.lblOriginY.AutoSize = true;
-            this.lblOriginY.Location = new System.Drawing.Point(83, 22);
+            this.lblOriginY.Location = new System.Drawing.Point(81, 22);
             this.lblOriginY.Name = "lblOriginY";
             this.lblOriginY.Size = new System.Drawing.Size(17, 13);
             this.lblOriginY.TabIndex = 2;
@@ -446,15 +446,15 @@ namespace Edit
             // 
             // tbOriginY
             // 
-            this.tbOriginY.Location = new System.Drawing.Point(99, 19);
+            this.tbOriginY.Location = new System.Drawing.Point(100, 19);
             this.tbOriginY.Name = "tbOriginY";
-            this.tbOriginY.Size = new System.Drawing.Size(70, 20);
+            this.tbOriginY.Size = new System.Drawing.Size(50, 20);
             this.tbOriginY.TabIndex = 3;
             // 
             // lblOriginZ
             // 
             this.lblOriginZ.AutoSize = true;
-            this.lblOriginZ.Location = new System.Drawing.Point(158, 22);
+            this.lblOriginZ.Location = new System.Drawing.Point(157, 22);
             this.lblOriginZ.Name = "lblOriginZ";
             this.lblOriginZ.Size = new System.Drawing.Size(17, 13);
             this.lblOriginZ.TabIndex = 4;
@@ -462,9 +462,9 @@ namespace Edit
             // 
             // tbOriginZ
             // 
-            this.tbOriginZ.Location = new System.Drawing.Point(174, 19);
+            this.tbOriginZ.Location = new System.Drawing.Point(176, 19);
             this.tbOriginZ.Name = "tbOriginZ";
-            this.tbOriginZ.Size = new System.Drawing.Size(70, 20);
+            this.tbOriginZ.Size = new System.Drawing.Size(50, 20);
             this.tbOriginZ.TabIndex = 5;
             // 
             // btnMoveOrigin
