@@ -1,6 +1,5 @@
 // Stand-in of the CAD kernel (not the real kernel): a section of the in-memory model.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using Edit;

@@ -40,8 +40,6 @@ namespace Edit
         /// </summary>
         public bool SetName(string name)
         {
-            if (IsEmpty())
-                return false;
             return m_iItem.SetName(name);
         }
 

@@ -99,6 +99,28 @@ namespace Edit.Tests
             }
         }
 
+        /// <summary>
+        /// A view whose context does not let the plug-in send its selection.
+        /// </summary>
+        class QuietView : StandInView, SydaNex.IKCContext
+        {
+            public QuietView(StandInModel model) : base(model) { }
+
+            bool SydaNex.IKCContext.GetBoolParam(int paramID) { return false; }
+        }
+
+        [Fact]
+        public void TheViewIsNotToldWhenItsContextDoesNotAllowIt()
+        {
+            StandInModel model = Program.SampleModel();
+            using (ExplorerWindow w = new ExplorerWindow(model, new QuietView(model)))
+            {
+                w.Click("Ball");
+                Assert.Equal(new[] { "Ball" }, w.Selected());
+                Assert.Empty(w.View.LastSelection);
+            }
+        }
+
         [Fact]
         public void ItemPanelShowsTheSelectedSectionOrItem()
         {

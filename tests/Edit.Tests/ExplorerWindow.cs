@@ -24,10 +24,10 @@ namespace Edit.Tests
             : this(Program.SampleModel())
         { }
 
-        public ExplorerWindow(StandInModel model)
+        public ExplorerWindow(StandInModel model, StandInView view = null)
         {
             Model = model;
-            View = new StandInView(model);
+            View = view ?? new StandInView(model);
             View.Log = System.IO.TextWriter.Null;
             Form = Program.Open(model, View);
             Application.DoEvents();
