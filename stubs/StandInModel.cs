@@ -44,12 +44,6 @@ namespace KernelStandIn
             }
         }
 
-        internal void Append(StandInSection section)
-        {
-            Sections.Add(section);
-            RaiseStructureChanged();
-        }
-
         /// <summary>
         /// Puts an item (section or not) into the given section, or at the top level for null.
         /// </summary>
@@ -115,7 +109,7 @@ namespace KernelStandIn
             if (eType != EObjectType.eObjTypeBRepSection)
                 throw new ArgumentException("The kernel stand-in makes only BRep sections", "eType");
             StandInSection section = new StandInSection(this, "BRep section", "BRepSection", Explorer.KernelCadClassId.eC3DSectionId, 0);
-            Append(section);
+            AddItem(section, null);
             return section;
         }
 
@@ -186,7 +180,7 @@ namespace KernelStandIn
         public ISection AddCopy(ISection obj)
         {
             StandInSection copy = (StandInSection)((StandInSection)obj).Copy();
-            Append(copy);
+            AddItem(copy, null);
             return copy;
         }
 

@@ -33,7 +33,7 @@ namespace KernelStandIn
         private ISection Add(string type, Explorer.KernelCadClassId classId, double size, double[] parameters, params DIPoint[] points)
         {
             StandInSection section = NewSection(type, classId, size, parameters, points);
-            Model.Append(section);
+            Model.AddItem(section, null);
             return section;
         }
 
@@ -130,7 +130,7 @@ namespace KernelStandIn
             section.DrawMode = EDrawPrimitive.ePolygon;
             m_polygon.Clear();
             if (addToModel)
-                m_model.Append(section);
+                m_model.AddItem(section, null);
             return section;
         }
     }

@@ -15,37 +15,27 @@ namespace Edit.Tests
     /// </summary>
     public class ControlsTests
     {
-        class TypedIntegerBox : IntegerTextBox
+        /// <summary>
+        /// Whether the box lets a typed key through to its text.
+        /// </summary>
+        static bool Lets(TextBox box, char key)
         {
-            public bool Lets(char key)
-            {
-                KeyPressEventArgs e = new KeyPressEventArgs(key);
-                OnKeyPress(e);
-                return !e.Handled;
-            }
-        }
-
-        class TypedDoubleBox : DoubleTextBox
-        {
-            public bool Lets(char key)
-            {
-                KeyPressEventArgs e = new KeyPressEventArgs(key);
-                OnKeyPress(e);
-                return !e.Handled;
-            }
+            KeyPressEventArgs e = new KeyPressEventArgs(key);
+            ExplorerWindow.Raise(box, "OnKeyPress", e);
+            return !e.Handled;
         }
 
         [Fact]
         public void NumberBoxesLetOnlyNumberKeysThroughAndReadBadTextAsZero()
         {
             NumberFormatInfo format = CultureInfo.CurrentCulture.NumberFormat;
-            TypedIntegerBox integers = new TypedIntegerBox();
-            Assert.Equal(new[] { true, true, true, false, false }, ("7" + format.NegativeSign + "\b" + format.NumberDecimalSeparator + "a").Select(integers.Lets));
+            IntegerTextBox integers = new IntegerTextBox();
+            Assert.Equal(new[] { true, true, true, false, false }, ("7" + format.NegativeSign + "\b" + format.NumberDecimalSeparator + "a").Select(key => Lets(integers, key)));
             integers.Text = "12a";
             Assert.Equal(0, integers.IntegerValue);
 
-            TypedDoubleBox doubles = new TypedDoubleBox();
-            Assert.Equal(new[] { true, true, true, true, false }, ("7" + format.NegativeSign + "\b" + format.NumberDecimalSeparator + "e").Select(doubles.Lets));
+            DoubleTextBox doubles = new DoubleTextBox();
+            Assert.Equal(new[] { true, true, true, true, false }, ("7" + format.NegativeSign + "\b" + format.NumberDecimalSeparator + "e").Select(key => Lets(doubles, key)));
             doubles.Text = "x1";
             Assert.Equal(0, doubles.DoubleValue);
             doubles.Text = (-2.5).ToString(CultureInfo.CurrentCulture);
