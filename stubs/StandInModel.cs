@@ -63,8 +63,7 @@ namespace KernelStandIn
         }
 
         /// <summary>
-        /// Takes the item out of whatever holds it; the current section stops being current when
-        /// it leaves the model.
+        /// Takes the item out of whatever holds it.
         /// </summary>
         internal void TakeOut(StandInItem item)
         {
@@ -204,12 +203,7 @@ namespace KernelStandIn
         {
             pMin = Point3d.NewPoint();
             pMax = Point3d.NewPoint();
-            List<StandInSection> all = new List<StandInSection>();
-            for (int i = 0; i < Sections.Count; i++)
-            {
-                all.Add(Sections[i]);
-                all.AddRange(Descendants(Sections[i]));
-            }
+            List<StandInSection> all = AllSections().ToList();
             for (int axis = 0; axis < 3 && all.Count > 0; axis++)
             {
                 pMin.x[axis] = all.Min(s => s.Origin[axis] - s.Size);
@@ -217,7 +211,15 @@ namespace KernelStandIn
             }
         }
 
-        public static IEnumerable<StandInSection> Descendants(StandInSection section)
+        /// <summary>
+        /// The top-level sections and all their descendants.
+        /// </summary>
+        public IEnumerable<StandInSection> AllSections()
+        {
+            return Sections.Concat(Sections.SelectMany(Descendants));
+        }
+
+        private static IEnumerable<StandInSection> Descendants(StandInSection section)
         {
             return section.Children.SelectMany(c => new[] { c }.Concat(Descendants(c)));
         }

@@ -74,7 +74,7 @@ namespace Edit.Tests
 
         public StandInSection Section(string name)
         {
-            return Model.Sections.Concat(Model.Sections.SelectMany(StandInModel.Descendants)).Single(s => s.GetName() == name);
+            return Model.AllSections().Single(s => s.GetName() == name);
         }
 
         /// <summary>
