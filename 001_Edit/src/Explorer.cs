@@ -492,12 +492,14 @@ namespace Edit
 
         /// <summary>
         /// The selection is cleared first because it holds nodes that Nodes.Clear() is about to
-        /// discard. Model sections are added before loose items, and the current section is
-        /// scrolled into view last.
+        /// discard; the tree's own selected node is dropped too, so that Clear() hands no selection
+        /// on to the next root. Model sections are added before loose items, and the current
+        /// section is scrolled into view last.
         /// </summary>
         private void UpdateTree()
         {
             this.ClearSelection();
+            this.ModelTreeView.SelectedNode = null;
             this.ModelTreeView.Nodes.Clear();
             this.TreeViewFillModelSections();
             this.TreeViewFillModelItems();

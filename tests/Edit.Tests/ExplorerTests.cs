@@ -306,6 +306,20 @@ namespace Edit.Tests
         }
 
         [Fact]
+        public void ARebuildSelectsNothingSoDeleteRightAfterRemovesNothing()
+        {
+            using (ExplorerWindow w = new ExplorerWindow())
+            {
+                w.Click("Shaft");
+                w.Menu("Action", "Join");
+                Assert.Equal(new[] { "Shaft" }, w.View.LastSelection);
+                w.Menu("Action", "Delete");
+                Assert.Equal(new[] { "Base plate", "Shaft", "Ball", "Outline", "Title", "Front view", "Plate width", "Logo", "Callout" }, w.Names(w.Tree.Nodes));
+                Assert.Equal(9, w.Model.Sections.Count + w.Model.Items.Count);
+            }
+        }
+
+        [Fact]
         public void JoinToCurPutsTheSelectedItemIntoTheCurrentSection()
         {
             using (ExplorerWindow w = new ExplorerWindow())
