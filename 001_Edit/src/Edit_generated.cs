@@ -245,10 +245,13 @@ namespace Edit
 
         /// <summary>
         /// At the top level GetParent yields null, and the result is an empty SectionExp rather
-        /// than null.
+        /// than null; an empty section gives an empty SectionExp too.
         /// </summary>
         public SectionExp GetParentSection()
         {
+            if ( IsEmpty())
+                return new SectionExp();
+
             ISection iParentSection = m_iSection.GetParent();
             return new SectionExp( iParentSection);
         }
@@ -450,8 +453,9 @@ namespace Edit
         //------------------------------------------------------------------------------
         public void Cylinder( double radius, double height, int geomResolution)
         {
+            CheckCylinderParams( radius, height, geomResolution);
+
             // Equal bottom and top radii make a cylinder; Cone below passes 0.0 as the top radius.
-            // The arguments are passed on as given, and CheckCylinderParams holds the rules.
             ISection iSection = m_iStdShape.Cylinder( radius, radius, height);
 
             SetGeomResolution( iSection, geomResolution);
@@ -477,6 +481,8 @@ namespace Edit
 
         public void Cone( double baseRadius, double height, int geomResolution)
         {
+            CheckConeParams( baseRadius, height, geomResolution);
+
             ISection iSection = m_iStdShape.Cylinder( baseRadius, 0.0, height);
 
             SetGeomResolution( iSection, geomResolution);
@@ -530,6 +536,8 @@ namespace Edit
 
         public void Sphere( double radius, int geomResolution)
         {
+            CheckSphereParams( radius, geomResolution);
+
             ISection iSection = m_iStdShape.Sphere( radius);
 
             SetGeomResolution( iSection, geomResolution);
@@ -1086,8 +1094,9 @@ namespace Edit
                     if ( aItem == null)
                         return "";
 
-                    // A plain item's type name replaces strT as it is, and a later section is
-                    // compared against it.
+                    // A plain item's type name is compared like a section's.
+                    if ( strT != "" && strT != aItem.GetTypeName())
+                        return "";
                     strT = aItem.GetTypeName();
                 }
                 else

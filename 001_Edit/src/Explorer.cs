@@ -494,13 +494,17 @@ namespace Edit
         /// The selection is cleared first because it holds nodes that Nodes.Clear() is about to
         /// discard; the tree's own selected node is dropped too, so that Clear() hands no selection
         /// on to the next root. Model sections are added before loose items, and the current
-        /// section is scrolled into view last.
+        /// section is scrolled into view last. Without a model the tree stays empty.
         /// </summary>
         private void UpdateTree()
         {
             this.ClearSelection();
             this.ModelTreeView.SelectedNode = null;
             this.ModelTreeView.Nodes.Clear();
+            if (this.m_iModel == null)
+            {
+                return;
+            }
             this.TreeViewFillModelSections();
             this.TreeViewFillModelItems();
             this.EnsureVisibleCurrentSection();
@@ -1065,7 +1069,7 @@ namespace Edit
 
 		private void cbVisible_CheckedChanged(object sender, EventArgs e)
 		{
-			if (!this.HasSelectedItem())
+			if (this.m_bWorkingUpdatePage || !this.HasSelectedItem())
 			{
 				return;
 			}
@@ -1134,10 +1138,14 @@ namespace Edit
 
 		/// <summary>
 		/// Applies the checkbox to every selected node. Items that cannot be wrapped as oriented
-		/// items are skipped.
+		/// items are skipped, and so is the panel's own refresh of the box.
 		/// </summary>
 		private void cbShowLocalFrame_CheckedChanged(object sender, EventArgs e)
 		{
+			if (this.m_bWorkingUpdatePage)
+			{
+				return;
+			}
 			IEnumerator enumerator = this.m_selection.GetEnumerator();
 			while (enumerator.MoveNext())
 			{
@@ -1218,6 +1226,8 @@ namespace Edit
 				// Stops model events from being sent to this closed window.
 				Model.UnregisterNotifyClient(this.m_ClientID_EventNotify);
 			}
+			// The position form acts on this window only, so it goes with it.
+			this.m_poForm.Dispose();
 			// Clearing the singleton lets the next Display call create a fresh window.
 			m_theExplorer = null;
 		}

@@ -166,8 +166,8 @@ namespace Edit
       
         /// <summary>
         /// Returns the power of ten at or below the largest extent along the three axes. Example:
-        /// extents 3.2, 750 and 12 give order 2 and a unit size of 100. A zero-size model gives
-        /// Log10(0) = negative infinity, and the int cast of that result is undefined.
+        /// extents 3.2, 750 and 12 give order 2 and a unit size of 100. A model with no extent,
+        /// such as an empty one, has a unit size of 1, as has a missing model.
         /// </summary>
         public double GetModelUnitSize() {
             if (m_iModel == null) { return 1; }
@@ -182,6 +182,7 @@ namespace Edit
                       aMaxDim = dimension;
                   }
               }
+              if (aMaxDim <= 0) { return 1; }
               int order = (int)System.Math.Floor(Math.Log10(aMaxDim)); ;
               double s = System.Math.Pow(10, order);
               return s;

@@ -1645,8 +1645,8 @@ namespace Edit
             tbConeHeight.DoubleValue = dModelUnitSize * 2;
             tbConeGeomResolution.IntegerValue = defaultBuilder.ConeDefaultResolution();
             // Disk
-            tbDiskInnerRadius.DoubleValue = dModelUnitSize * 2;
-            tbDiskOuterRadius.DoubleValue = dModelUnitSize;
+            tbDiskInnerRadius.DoubleValue = dModelUnitSize;
+            tbDiskOuterRadius.DoubleValue = dModelUnitSize * 2;
             tbDiskGeomResolution.IntegerValue = defaultBuilder.DiskDefaultResolution();
             // Sphere
             tbSphereRadius.DoubleValue = dModelUnitSize;

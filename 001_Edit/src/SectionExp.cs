@@ -158,11 +158,13 @@ namespace Edit
         }
 
         /// <summary>
-        /// Has no empty check; on a root section the result wraps a null parent and IsEmpty reports
-        /// true.
+        /// On a root section the result wraps a null parent and IsEmpty reports true; an empty
+        /// wrapper gives an empty wrapper.
         /// </summary>
         public SectionExp GetParentSection()
         {
+            if (IsEmpty())
+                return new SectionExp();
             SydaNex.ISection iSection = m_iSection.GetParent();
             SectionExp section = new SectionExp(iSection);
 

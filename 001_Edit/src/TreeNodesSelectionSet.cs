@@ -116,8 +116,8 @@ namespace Edit
             AddRange(arrayTemp);
         }
         /// <summary>
-        /// Gets subset of nodes starting from node0 (inclusive) 
-        /// and ending with node1 (inclusive) 
+        /// Gets subset of nodes starting from node1 (inclusive) 
+        /// and ending next to node0, which is left out 
         /// The direction of iteration does not matter.
         /// </summary>
         public void GetSemiRange(System.Windows.Forms.TreeNode node0, System.Windows.Forms.TreeNode node1, System.Collections.ArrayList aSet)
@@ -268,7 +268,7 @@ namespace Edit
 
         /// <summary>
         /// Returns the shared section type, or an empty string when the selection is empty, mixed,
-        /// or holds a non-item tag. Plain items overwrite the type without comparing it.
+        /// or holds a non-item tag. Plain items' type names are compared like sections' types.
         /// </summary>
         public string GetObjectsType()
         {
@@ -285,6 +285,8 @@ namespace Edit
                     SceneItemExp sceneItemExp = treeNode.Tag as SceneItemExp;
                     if (sceneItemExp == null)
                         return "";
+                    if (type != "" && type != sceneItemExp.GetTypeName())
+                        return "";
                     type = sceneItemExp.GetTypeName();
                 }
                 else
@@ -300,8 +302,9 @@ namespace Edit
         }
 
         /// <summary>
-        /// Returns true when all selected items share one layer, including an empty selection; a
-        /// node without a SceneItemExp tag throws.
+        /// Returns true at the first selected item on another layer than the first item's, and false
+        /// when all share one layer, including an empty selection; a node without a SceneItemExp
+        /// tag throws.
         /// </summary>
         public bool IsMultipleLayers()
         {
@@ -319,9 +322,9 @@ namespace Edit
                     bFirst = false;
                 }
                 if (layerName != currLayer)
-                    return false;
+                    return true;
             }
-            return true;
+            return false;
         }
 
         public void ShowAll(bool bShow)

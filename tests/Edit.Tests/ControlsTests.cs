@@ -94,6 +94,9 @@ namespace Edit.Tests
         }
 
         [Theory]
+        [InlineData("cylinder", "Circle radius should be positive value")]
+        [InlineData("cone", "Cone height should be positive value")]
+        [InlineData("sphere", "Sphere radius should be positive value")]
         [InlineData("disk", "Disk inner radius should be positive value")]
         [InlineData("disk resolution", "Resolution must be between 1 and 10000")]
         [InlineData("box", "Box height should be positive value")]
@@ -109,6 +112,9 @@ namespace Edit.Tests
             Action make;
             switch (shape)
             {
+                case "cylinder": make = () => builder.Cylinder(0, 1, 15); break;
+                case "cone": make = () => builder.Cone(1, 0, 15); break;
+                case "sphere": make = () => builder.Sphere(0, 15); break;
                 case "disk": make = () => builder.Disk(0, 1, 15); break;
                 case "disk resolution": make = () => builder.Disk(1, 2, 0); break;
                 case "box": make = () => builder.Box(1, 0, 1); break;

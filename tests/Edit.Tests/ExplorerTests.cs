@@ -25,6 +25,12 @@ namespace Edit.Tests
                 Explorer.Display(Marshal.GetIUnknownForObject(w.Model), Marshal.GetIUnknownForObject(w.View), 0, new IntPtr(Program.ClientID));
                 Assert.Same(w.Form, Application.OpenForms.OfType<Explorer>().Single());
             }
+
+            // With no model the window opens on an empty tree.
+            Explorer.Display(IntPtr.Zero, IntPtr.Zero, 0, new IntPtr(Program.ClientID));
+            Explorer empty = Application.OpenForms.OfType<Explorer>().Single();
+            Assert.Empty(ExplorerWindow.Find<TreeView>(empty, "ModelTreeView").Nodes);
+            empty.Close();
         }
 
         [Fact]
@@ -139,11 +145,18 @@ namespace Edit.Tests
                 Assert.False(w.Control<CheckBox>("cbShowLocalFrame").Enabled);
                 Assert.False(w.Control<Button>("bnUp").Enabled || w.Control<Button>("bnSetCurrent").Enabled);
 
-                // Two sections of different types have no common object type.
+                // Two sections of different types have no common object type, nor have two
+                // sections of one type with a plain item after them.
                 w.Click("Base plate");
                 w.Click("Ball", control: true);
                 Assert.Equal("", w.Text("lblObjectTypeValue"));
                 Assert.Equal("", w.Text("tbName"));
+                w.Model.AddItem(new StandInItem(w.Model, "Outline note", Explorer.KernelCadClassId.eLabel3DId, ""), w.Section("Outline"));
+                w.Model.AddItem(new StandInSection(w.Model, "Outline 2", "Ellipse", Explorer.KernelCadClassId.eSegmentStripSectionId, 1), null);
+                w.Click("Outline");
+                w.Click("Outline 2", shift: true);
+                Assert.Equal(new[] { "Outline", "Outline note", "Outline 2" }, w.Selected());
+                Assert.Equal("", w.Text("lblObjectTypeValue"));
             }
         }
 
@@ -204,6 +217,16 @@ namespace Edit.Tests
                 w.Control<CheckBox>("cbShowLocalFrame").Checked = true;
                 Assert.True(w.Section("Base plate").FrameVisible && w.Section("Ball").FrameVisible);
                 Assert.False(w.Section("Shaft").FrameVisible);
+
+                // Selecting alone changes no item, though the boxes follow the clicked one.
+                w.Model.Items[0].Visible = false;
+                w.Click("Shaft");
+                w.Click("Ball", control: true);
+                w.Click("Title", control: true);
+                Assert.False(w.Control<CheckBox>("cbVisible").Checked);
+                Assert.True(w.Section("Shaft").Visible && w.Section("Ball").Visible);
+                Assert.False(w.Section("Shaft").FrameVisible);
+                Assert.True(w.Section("Ball").FrameVisible);
             }
         }
 
@@ -417,11 +440,17 @@ namespace Edit.Tests
             StandInModel model = Program.SampleModel();
             int forwarded = 0;
             Explorer first;
+            PositionAndOrientationForm po;
             using (ExplorerWindow w = new ExplorerWindow(model))
             {
                 first = w.Form;
                 model.ModelEvent += delegate { forwarded++; };
+                w.Click("Ball");
+                w.PressButton("btnPosition");
+                po = w.Field<PositionAndOrientationForm>("m_poForm");
+                Assert.True(po.Visible);
             }
+            Assert.True(po.IsDisposed);
             Assert.Empty(model.Clients);
             model.AddItem(new StandInItem(model, "After close", Explorer.KernelCadClassId.eLabel3DId, ""), null);
             Assert.Equal(0, forwarded);

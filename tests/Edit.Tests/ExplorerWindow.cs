@@ -177,7 +177,6 @@ namespace Edit.Tests
         {
             if (!Form.IsDisposed)
                 Form.Close();
-            Field<PositionAndOrientationForm>("m_poForm").Dispose();
             Application.DoEvents();
         }
     }

@@ -202,7 +202,7 @@ namespace Edit.Tests
             {
                 NewObject(w, d =>
                 {
-                    Assert.Equal(new[] { 10.0, 20.0, 30.0 }, new[] { "tbCylinderRadius", "tbCylinderHeight", "tbBoxLength" }.Select(b => Find<DoubleTextBox>(d, b).DoubleValue));
+                    Assert.Equal(new[] { 10.0, 20.0, 30.0, 10.0, 20.0 }, new[] { "tbCylinderRadius", "tbCylinderHeight", "tbBoxLength", "tbDiskInnerRadius", "tbDiskOuterRadius" }.Select(b => Find<DoubleTextBox>(d, b).DoubleValue));
                     Assert.Equal("New cylinder", Find<TextBox>(d, "tbName").Text);
                     foreach (string shape in new[] { "Triangle", "Polygon", "Line", "Ray", "Cylinder", "Torus", "Circle", "Ellipse" })
                     {
@@ -210,6 +210,15 @@ namespace Edit.Tests
                         bool placed = shape != "Triangle" && shape != "Polygon" && shape != "Line" && shape != "Ray";
                         Assert.Equal(placed, Find<GroupBox>(d, "gbInitialLocation").Enabled);
                     }
+                    Press(d, "btnCancel");
+                });
+            }
+            // A model with no extent has a unit size of 1.
+            using (ExplorerWindow w = new ExplorerWindow(new StandInModel()))
+            {
+                NewObject(w, d =>
+                {
+                    Assert.Equal(1.0, Find<DoubleTextBox>(d, "tbCylinderRadius").DoubleValue);
                     Press(d, "btnCancel");
                 });
             }
