@@ -31,7 +31,7 @@ namespace Edit
 			eBRepTextSectionId,
 			eBRepCharSectionId,
 			eSmartLabelId,
-			__MaxId = 14
+			__MaxId = 15
 		}
 
 		/// <summary>

@@ -18,8 +18,8 @@ namespace GeomProxy
     eBRepCharSectionId,
     eSmartLabelId,
     /// <summary>
-    /// Equals the count of preceding ids, 0 through 13, so it bounds arrays indexed by class id.
+    /// Equals the count of preceding ids, 0 through 14, so it bounds arrays indexed by class id.
     /// </summary>
-    __MaxId = 14,
+    __MaxId = 15,
   }
 }
