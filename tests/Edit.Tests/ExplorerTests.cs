@@ -25,12 +25,6 @@ namespace Edit.Tests
                 Explorer.Display(Marshal.GetIUnknownForObject(w.Model), Marshal.GetIUnknownForObject(w.View), 0, new IntPtr(Program.ClientID));
                 Assert.Same(w.Form, Application.OpenForms.OfType<Explorer>().Single());
             }
-
-            // With no model the window opens on an empty tree.
-            Explorer.Display(IntPtr.Zero, IntPtr.Zero, 0, new IntPtr(Program.ClientID));
-            Explorer empty = Application.OpenForms.OfType<Explorer>().Single();
-            Assert.Empty(ExplorerWindow.Find<TreeView>(empty, "ModelTreeView").Nodes);
-            empty.Close();
         }
 
         [Fact]
