@@ -327,13 +327,12 @@ namespace Edit
 			// odd slot for the selected or current state. For example, eMeshSectBaseIdx is 2, so
 			// it gives image 4, or 5 when IsSelected() is true. The image list in
 			// InitializeComponent must keep this pairing.
-			int num = (int)classIndex * 2;
-			SydaNex.IModel2 iModel = (SydaNex.IModel2)this.m_iModel;
+			int imageIndex = (int)classIndex * 2;
 			if (aItem.IsSelected())
 			{
-				num++;
+				imageIndex++;
 			}
-			return num;
+			return imageIndex;
 		}
 
 		private void UpdateItemTreeImage(SceneItemExp aItem)
@@ -371,8 +370,7 @@ namespace Edit
 			{
 				return "";
 			}
-			Explorer.ClassTypeIndex classTypeIndex = classIndex;
-			switch (classTypeIndex)
+			switch (classIndex)
 			{
 			case Explorer.ClassTypeIndex.eLabel3DIdx:
 				return "3D Label";
@@ -417,8 +415,8 @@ namespace Edit
 			while (j < itemCount)
 			{
 				SceneItemExp item = aSection.GetItem(j);
-				TreeNode treeNode2 = aSectionNode.Nodes.Add(item.GetName());
-				treeNode2.Tag = item;
+				TreeNode itemNode = aSectionNode.Nodes.Add(item.GetName());
+				itemNode.Tag = item;
 				this.UpdateItemTreeImage(item);
 				j++;
 			}
@@ -710,22 +708,22 @@ namespace Edit
 
 		private void UpdateUpDownControls()
 		{
-			int num = 0;
+			int siblingCount = 0;
 			if (this.HasSelectedItem() && this.m_SelectedItem.IsSection())
 			{
 				SectionExp selectedItemParent = this.GetSelectedItemParent();
 				if (selectedItemParent == null || selectedItemParent.IsEmpty())
 				{
-					num = this.Model.GetSectionsCount();
+					siblingCount = this.Model.GetSectionsCount();
 				}
 				else
 				{
-					num = selectedItemParent.GetChildCount();
+					siblingCount = selectedItemParent.GetChildCount();
 				}
 			}
 			// Up and Down need a single selection and at least two siblings to swap with. A
-			// non-section item leaves num at 0, so the controls stay disabled.
-			bool enabled = this.HasSelection() && num > 1 && !this.MultipleSelect();
+			// non-section item leaves siblingCount at 0, so the controls stay disabled.
+			bool enabled = this.HasSelection() && siblingCount > 1 && !this.MultipleSelect();
 			this.lblChangePosition.Enabled = enabled;
 			this.bnUp.Enabled = enabled;
 			this.bnDown.Enabled = enabled;
@@ -838,21 +836,21 @@ namespace Edit
 			TreeNode selectedNode = this.ModelTreeView.SelectedNode;
 			if (this.m_bControlDown && this.m_bShiftDown)
 			{
-				TreeNode treeNode = this.m_nodePrevSelection;
-				if (treeNode == null)
+				TreeNode anchorNode = this.m_nodePrevSelection;
+				if (anchorNode == null)
 				{
 					if (this.ModelTreeView.Nodes.Count == 0)
 					{
 						return;
 					}
-					treeNode = this.ModelTreeView.Nodes[0];
+					anchorNode = this.ModelTreeView.Nodes[0];
 				}
-				this.m_selection.Expand(selectedNode, treeNode);
+				this.m_selection.Expand(selectedNode, anchorNode);
 			}
 			if (this.m_bControlDown && !this.m_bShiftDown)
 			{
-				int num = this.m_selection.IndexOf(selectedNode);
-				if (num >= 0)
+				int index = this.m_selection.IndexOf(selectedNode);
+				if (index >= 0)
 				{
 					// Setting SelectedNode below fires AfterSelect again. The m_bWorking flag
 					// makes that nested call return at once, instead of treating it as a fresh
@@ -871,19 +869,19 @@ namespace Edit
 			}
 			if (!this.m_bControlDown && this.m_bShiftDown)
 			{
-				TreeNode treeNode2 = this.m_nodePrevSelection;
-				if (treeNode2 == null)
+				TreeNode anchorNode = this.m_nodePrevSelection;
+				if (anchorNode == null)
 				{
 					if (this.ModelTreeView.Nodes.Count == 0)
 					{
 						return;
 					}
-					treeNode2 = this.ModelTreeView.Nodes[0];
+					anchorNode = this.ModelTreeView.Nodes[0];
 					// In Shift mode with no previous click, the first root node becomes the range
 					// anchor, so it is added explicitly.
-					this.m_selection.Add(treeNode2);
+					this.m_selection.Add(anchorNode);
 				}
-				this.m_selection.Expand(selectedNode, treeNode2);
+				this.m_selection.Expand(selectedNode, anchorNode);
 			}
 			if (!this.m_bControlDown && !this.m_bShiftDown)
 			{
@@ -979,8 +977,8 @@ namespace Edit
 			{
 				// For a single section, its local frame origin is loaded into the position form so
 				// the form starts from the actual values.
-				TreeNode firstSafe = this.m_selection.GetFirstSafe();
-				SectionExp sectionExp = firstSafe.Tag as SectionExp;
+				TreeNode firstNode = this.m_selection.GetFirstSafe();
+				SectionExp sectionExp = firstNode.Tag as SectionExp;
 				if (sectionExp != null)
 				{
 					SydaNex.DIPoint localFrameOrigin = sectionExp.GetLocalFrameOrigin();
@@ -1258,9 +1256,9 @@ namespace Edit
 		{
 			ArrayList selectedSceneItems = this.m_selection.GetSelectedSceneItems();
 			PositionAndOrientationForm.TranslateValue translateBy = this.m_poForm.TranslateBy;
-			foreach (SceneItemExp current in selectedSceneItems)
+			foreach (SceneItemExp item in selectedSceneItems)
 			{
-				SectionExp sectionExp = current as SectionExp;
+				SectionExp sectionExp = item as SectionExp;
 				if (sectionExp != null)
 				{
 					if (this.m_poForm.TransformCoordSystem == PositionAndOrientationForm.CoordSystem.Local)
@@ -1284,9 +1282,9 @@ namespace Edit
             Explorer.fEnableUpdateOnModelChange = false;
 
 			PositionAndOrientationForm.Axis transformationAxis = this.m_poForm.TransformationAxis;
-			foreach (SceneItemExp current in selectedSceneItems)
+			foreach (SceneItemExp item in selectedSceneItems)
 			{
-				SectionExp sectionExp = current as SectionExp;
+				SectionExp sectionExp = item as SectionExp;
 				if (sectionExp != null)
 				{
 					if (this.m_poForm.TransformCoordSystem == PositionAndOrientationForm.CoordSystem.Local)
@@ -1311,9 +1309,9 @@ namespace Edit
             // NO UPDATEPAGE WHEN MODEL CHANGE BECAUSE APPLY RESET ORIENTATION TO MANY OBJECTS ONE BY ONE
             Explorer.fEnableUpdateOnModelChange = false;
 
-            foreach (SceneItemExp current in selectedSceneItems)
+            foreach (SceneItemExp item in selectedSceneItems)
 			{
-				SectionExp sectionExp = current as SectionExp;
+				SectionExp sectionExp = item as SectionExp;
 				if (sectionExp != null)
 				{
 					sectionExp.ResetOrientation();
@@ -1326,9 +1324,8 @@ namespace Edit
             this.UpdateView();
 		}
 
-		private void RotateAboutLocalAxis(SectionExp aSection, PositionAndOrientationForm.Axis rotateAboutAxis, double angle)
+		private void RotateAboutLocalAxis(SectionExp aSection, PositionAndOrientationForm.Axis axis, double angle)
 		{
-			PositionAndOrientationForm.Axis axis = rotateAboutAxis;
 			if (axis == PositionAndOrientationForm.Axis.X)
 			{
 				aSection.RotateAboutTheLocalXAxisBy(angle);
@@ -1346,9 +1343,8 @@ namespace Edit
 			aSection.RotateAboutTheLocalZAxisBy(angle);
 		}
 
-		private void RotateAboutGlobalAxis(SectionExp aSection, PositionAndOrientationForm.Axis rotateAboutAxis, double angle)
+		private void RotateAboutGlobalAxis(SectionExp aSection, PositionAndOrientationForm.Axis axis, double angle)
 		{
-			PositionAndOrientationForm.Axis axis = rotateAboutAxis;
 			if (axis == PositionAndOrientationForm.Axis.X)
 			{
 				aSection.RotateAboutTheGlobalXAxisBy(angle);
@@ -1470,8 +1466,8 @@ namespace Edit
 			// is reordered among the model sections.
 			if (parentSection.IsEmpty())
 			{
-				int num = Model.FindSection(sectionExp, false);
-				if (num < 0)
+				int index = Model.FindSection(sectionExp, false);
+				if (index < 0)
 				{
 					return;
 				}
@@ -1479,22 +1475,22 @@ namespace Edit
 				// passes 3 and moving up passes 2. A section at index 0 moving up passes -1.
 				if (!bDown)
 				{
-					num--;
+					index--;
 				}
-				this.Model.SwapSections(num);
+				this.Model.SwapSections(index);
 			}
 			else
 			{
-				int num2 = parentSection.FindChild(sectionExp);
-				if (num2 < 0)
+				int index = parentSection.FindChild(sectionExp);
+				if (index < 0)
 				{
 					return;
 				}
 				if (!bDown)
 				{
-					num2--;
+					index--;
 				}
-				parentSection.SwapSections(num2);
+				parentSection.SwapSections(index);
 			}
 			// Rebuilding the tree discards the old nodes, so the moved item is selected again by
 			// lookup afterwards.
