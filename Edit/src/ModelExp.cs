@@ -105,7 +105,7 @@ namespace Edit
             SydaNex.IArray2 arr = (SydaNex.IArray2)m_iModel;
             SydaNex.ISection S  = (SydaNex.ISection)arr.GetAt(i);
             SydaNex.ISection S2 = (SydaNex.ISection)arr.GetAt(i+1);
-            object o        = (object)S2;
+            object o        = S2;
             
             SydaNex.ISection SSel = null;
             SydaNex.IItem S_ = (SydaNex.IItem)S;
