@@ -54,9 +54,9 @@ namespace GeomProxy
     /// freed when the native side faults.
     /// </summary>
     [HandleProcessCorruptedStateExceptions]
-    protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+    protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
     {
-      if (A_0)
+      if (disposing)
       {
         // The empty try keeps base.Dispose(true) in a finally block, so it cannot be skipped by a
         // thread abort.
