@@ -8,7 +8,7 @@ using Xunit;
 namespace Edit.Tests
 {
     /// <summary>
-    /// The host's calls and the Model Explorer window's jobs, on the sample model of the host start.
+    /// The host's calls and what the Model Explorer window does, on the sample model of the host start.
     /// </summary>
     public class ExplorerTests
     {
@@ -72,7 +72,7 @@ namespace Edit.Tests
 
                 Assert.DoesNotContain("Turn note", w.Names(w.Tree.Nodes));
                 Assert.Equal(new[] { "Turntable" }, w.Selected());
-                Explorer.OnEvent(2, 0);
+                Explorer.OnEvent(StandInModel.StructureChanged, 0);
                 Assert.Contains("Turn note", w.Names(w.Tree.Nodes));
             }
         }
